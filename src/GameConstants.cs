@@ -559,7 +559,7 @@ public class GameConstants : MonoBehaviour
 	public static void getSystemLanguage()
 	{
 		Debug.Log (Application.systemLanguage);
-		for(int cnt = 0; cnt < lang.Length - 1;cnt++)
+		for(int cnt = 0; cnt < lang.Length;cnt++)
 		{
 			if(Application.systemLanguage.ToString().ToLower() == lang[cnt].ToString().ToLower())
 			{

@@ -179,7 +179,7 @@ public class Player : MonoBehaviour {
 		
 		// This overwrites the 1.5 set above, so the shoot clip plays at 3; both events stay on the
 		// clip, so _eventShoot runs twice per shot. After the first call the owner is cleared, so
-		// the second call only resets barPosition.
+		// the second call only resets barPosition; the attack is counted once, when the shot starts.
 		GetComponent<Animation>()["shoot"].speed = 3;
 		AnimationEvent esf3 =  new AnimationEvent();
 		esf3.time = 1.3f;
@@ -275,7 +275,6 @@ public class Player : MonoBehaviour {
 		}
 	}
 	void _eventShoot() {
-		UpdateGameStatsAttackValues();
 		if( Ball && Ball.owner == gameObject ) {
 			SoundEffectManager.instance.playKickSound();
 			Ball.owner = null;

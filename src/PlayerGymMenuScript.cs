@@ -290,7 +290,7 @@ public class PlayerGymMenuScript : MonoBehaviour {
 	/// </summary>
 	public void BackButtonClicked()
 	{
-		if(MenuManager.subState == MenuManager.SubState.VERSUS_SCREEN)
+		if(MenuManager.subState == MenuManager.SubMenuState.VERSUS)
 		{
 			Instantiate(Resources.Load("SubMenus/VersusMenu3d"));
 			Destroy(transform.root.gameObject);	

@@ -49,7 +49,7 @@ public class SelectEnemyPlayerScript : MonoBehaviour {
 		buyButtonWidget.SetActive(false);
 		MenuManager.state = MenuManager.MenuState.VERSUS_MENU;
 		
-			if(GameConstants.mode == GameConstants.GameMode.SINGLE_MATCH)
+			if(GameConstants.mode == GameConstants.GameMode.QUICK_MATCH)
 			{
 				PlayerChangeButtons.SetActive(true);
 				playerNum = 8;
@@ -123,7 +123,7 @@ public class SelectEnemyPlayerScript : MonoBehaviour {
 			team2Name.text = ControllerScript.getTeamNameInt(playerNum);
 			team2Flag.spriteName = ControllerScript.getTeamNameInt(playerNum);
 		}
-		else if(GameModeManager.mode == GameModeManager.GameMode.SINGLE_MATCH)
+		else if(GameModeManager.mode == GameModeManager.GameMode.QUICK_MATCH)
 		{
 			ControllerScript.team2 = playerNum;
 			team2Name.text = ControllerScript.getTeamNameInt(playerNum);
@@ -271,7 +271,7 @@ public class SelectEnemyPlayerScript : MonoBehaviour {
 	public void backButtonClicked()
 	{
 		
-		if(GameConstants.mode == GameConstants.GameMode.SINGLE_MATCH)
+		if(GameConstants.mode == GameConstants.GameMode.QUICK_MATCH)
 		{
 			Instantiate(Resources.Load("Menus/MainMenu"));
 		}
