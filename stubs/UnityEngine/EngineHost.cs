@@ -41,6 +41,7 @@ namespace UnityEngine
 		/// <summary>Empties the scene, the prefs, the input and every registration.</summary>
 		public static void Reset()
 		{
+			foreach (GameObject g in objects) { g.destroyed = true; g.components.ForEach(c => c.destroyed = true); }
 			objects.Clear(); behaviours.Clear(); coroutines.Clear(); pendingDestroy.Clear(); log.Clear();
 			installedPackages.Clear(); scenes.Clear(); Resources.prefabs.Clear();
 			PlayerPrefs.DeleteAll(); Input.held.Clear(); Input.down.Clear(); Physics.Reset();
