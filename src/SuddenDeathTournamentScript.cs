@@ -47,7 +47,7 @@ public UISprite[] flags;
 			Localization.LoadAndSelect (Localization.language);
 		}
 			
-		if (playerNames [GameConstants.suddenDeathMatchNumber - 1].text != ControllerScript.getTeamNameInt (9)) {
+		if (GameConstants.suddenDeathMatchNumber > 8 || playerNames [GameConstants.suddenDeathMatchNumber - 1].text != ControllerScript.getTeamNameInt (9)) {
 			// Opponent id comes from the match number: with 8 total matches, match 3 gives 8 - 2 =
 			// 6, the team in slot 2.
 			ControllerScript.team2 = (GameConstants.suddenDeathTotalMatches) - (GameConstants.suddenDeathMatchNumber - 1);
