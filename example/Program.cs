@@ -48,6 +48,7 @@ public static class Program
 		HUDMenu hud = Find<HUDMenu>();
 		Console.WriteLine("HUD: " + hud.playerNameLabel.text + " (" + hud.userFlag.spriteName + ") v " + hud.enemyNameLabel.text + ", half " + hud.roundNumberHUDLabel.text + ", " + hud.RoundTime.text + " s left");
 		Console.WriteLine("kick-off: " + ball.owner.name + " holds the ball");
+		Seconds(1);
 		PressPassButton();
 		Seconds(2);
 		Console.WriteLine("after the kick-off pass: passes " + GameStatsScript.ownTeamPasses + ", ball with " + (ball.owner ? ball.owner.name : "nobody") + ", steering " + ball.inputPlayer.name);
