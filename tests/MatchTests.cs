@@ -109,8 +109,10 @@ public class MatchPlayTests : MatchTest
 		GameObject chaser = Team("OponentTeam").OrderBy(g => (g.transform.position - ball.transform.position).magnitude).First();
 		Assert.Equal(Player.Player_State.STOLE_BALL, State(chaser));
 		Assert.All(Team("OponentTeam").Where(g => g != chaser), g => Assert.Equal(Player.Player_State.MOVE_AUTOMATIC, State(g)));
+		// the user runs at the chaser, who stands between him and the goal
+		EngineHost.Press(KeyCode.UpArrow);
 		bool tackled = false;
-		for (int i = 0; i < 1000 && !tackled; i++)
+		for (int i = 0; i < 500 && !tackled; i++)
 		{
 			EngineHost.RunFrames(1);
 			tackled = Team("OponentTeam").Any(g => State(g) == Player.Player_State.TACKLE);
