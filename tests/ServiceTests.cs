@@ -29,7 +29,7 @@ public class LocalizationTests : GameTest
 		Assert.Equal("FRENCH", Localization.language);
 		Assert.Equal(1, GameConstants.loadMyLanguage());
 		Assert.Equal("Belgique", label.text);
-		Assert.Equal("Football de rue", mesh.text);
+		Assert.Equal("Match de football", mesh.text);
 		Localization.LoadAndSelect("ENGLISH");
 		Assert.Equal("Belgium", label.text);
 	}
@@ -41,7 +41,7 @@ public class LocalizationTests : GameTest
 		Assert.Equal("ITALIAN", Localization.language);
 		Assert.Equal(7, GameConstants.loadMyLanguage());
 		Assert.Equal("BEL", label.text);
-		Assert.Equal("Street Football", mesh.text);
+		Assert.Equal("Football Match", mesh.text);
 	}
 
 	[Fact]
