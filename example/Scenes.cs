@@ -60,8 +60,7 @@ public static class Scenes
 	{
 		GameObject child = Child(parent, name);
 		if (type == typeof(UILabel)) child.AddComponent<UILocalize>();
-		MethodInfo add = typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type);
-		return (Component)add.Invoke(child, null);
+		return child.AddComponent(type);
 	}
 
 	/// <summary>The sound, the header and the persistent ad panel, with the main menu over a 3D title.</summary>
@@ -76,10 +75,14 @@ public static class Scenes
 		UnityEngine.Object.Instantiate(Resources.Load("Menus/MainMenu"));
 	}
 
-	/// <summary>What every scene holds: the sound manager and the ad panel, both kept across scenes.</summary>
+	/// <summary>
+	/// What every scene holds: the sound manager and the ad panel, both kept across scenes. The sound manager
+	/// of a later scene removes itself; the panel is left out where an earlier scene's panel is kept.
+	/// </summary>
 	public static void Services()
 	{
 		Wire(new GameObject("SoundEffectManager").AddComponent<SoundEffectManager>());
+		if (GameObject.FindGameObjectWithTag("UI")) return;
 		GameObject ui = new GameObject("AdPanel") { tag = "UI" };
 		ui.AddComponent<AdUIHandling>();
 		ui.AddComponent<AdManager>().interstitialUnitId = "example-interstitial";

@@ -29,11 +29,14 @@ public static class Language {
 		{ SystemLanguage.Russian, LanguageCode.RU },
 		{ SystemLanguage.Italian, LanguageCode.IT }
 	};
+	static LocalizationSettings settings;
 	static Dictionary<string, string> strings;
 	static LanguageCode loadedCode;
 
 	public static string Get (string key) {
-		LocalizationSettings settings = Resources.Load ("Languages/LocalizationSettings") as LocalizationSettings;
+		if (settings == null) {
+			settings = Resources.Load ("Languages/LocalizationSettings") as LocalizationSettings;
+		}
 		if (settings == null) {
 			settings = ScriptableObject.CreateInstance<LocalizationSettings> ();
 		}

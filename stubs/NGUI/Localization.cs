@@ -7,19 +7,18 @@ public static class Localization
 {
 	public static string language = "ENGLISH";
 	static readonly Dictionary<string, string> strings = new Dictionary<string, string>();
-
-	static bool loaded;
+	static string loadedLanguage;
 
 	public static void LoadAndSelect(string value)
 	{
-		Load(value);
+		language = value;
+		if (value != loadedLanguage) Load(value);
 		foreach (UILocalize loc in Object.FindObjectsOfType(typeof(UILocalize))) loc.Localize();
 	}
 
 	static void Load(string value)
 	{
-		language = value;
-		loaded = true;
+		loadedLanguage = value;
 		strings.Clear();
 		TextAsset asset = Resources.Load(value) as TextAsset;
 		if (asset != null)
@@ -32,7 +31,7 @@ public static class Localization
 
 	public static string Get(string key)
 	{
-		if (!loaded) Load(language);
+		if (language != loadedLanguage) Load(language);
 		return strings.TryGetValue(key, out string value) ? value : key;
 	}
 }

@@ -90,7 +90,7 @@ namespace UnityEngine
 			return (T)AddComponent(typeof(T));
 		}
 
-		Component AddComponent(Type type)
+		public Component AddComponent(Type type)
 		{
 			foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
 				if (GetComponent(req.type) == null) AddComponent(req.type);
