@@ -1,17 +1,24 @@
 using UnityEngine;
 
 /// <summary>
-/// What the dialogs share. Each dialog type has statics of its own: the texts that its opener sets before
-/// instantiating it, and the confirm event that its opener listens to. Confirm raises the event and closes
-/// the dialog; close only closes it.
+/// What the dialogs share. Whether the close button shows is one setting for every dialog, set by whoever
+/// opens one; the texts and the confirm event belong to each dialog type apart. Confirm raises the event
+/// and closes the dialog; close only closes it.
 /// </summary>
-public class DialogListener<T> : MonoBehaviour where T : DialogListener<T> {
-	public static string descriptionText;
+public class DialogListener : MonoBehaviour {
 	public static bool enableCloseButton;
+	public GameObject closeButton;
+
+	public void closeButtonClicked () {
+		Destroy (transform.root.gameObject);
+	}
+}
+
+public class DialogListener<T> : DialogListener where T : DialogListener<T> {
+	public static string descriptionText;
 	public static event System.Action AlertDialogConfirmButtonClicked;
 
 	public UILabel descriptionLabel;
-	public GameObject closeButton;
 
 	protected virtual void Start () {
 		descriptionLabel.text = descriptionText;
@@ -23,9 +30,5 @@ public class DialogListener<T> : MonoBehaviour where T : DialogListener<T> {
 			AlertDialogConfirmButtonClicked ();
 		}
 		closeButtonClicked ();
-	}
-
-	public void closeButtonClicked () {
-		Destroy (transform.root.gameObject);
 	}
 }

@@ -398,6 +398,7 @@ public class GymTests : GameTest
 		gym.increaseStrengthButton();
 		EngineHost.RunFrames(1);
 		Assert.Equal("60", Find<InsufficientAmountDialogListener>().neededCoinsLabel.text);
+		Assert.True(Find<InsufficientAmountDialogListener>().closeButton.activeSelf);
 		Assert.Equal(30, GameConstants.PLAYER_ATTACK_VALUE);
 		Assert.Equal(10, GameConstants.getCoins());
 	}
