@@ -26,6 +26,7 @@ public class CoreGame : MonoBehaviour {
 	Ball ball;
 	List<Player> team = new List<Player>();
 	List<Player> oponents = new List<Player>();
+	List<Player> everyone = new List<Player>();
 	List<Player> kickOffSide;
 	float halfEnd = 45;
 	float celebrationLeft;
@@ -38,6 +39,8 @@ public class CoreGame : MonoBehaviour {
 		ball = FindObjectOfType (typeof(Ball)) as Ball;
 		foreach (GameObject g in GameObject.FindGameObjectsWithTag ("PlayerTeam1")) team.Add (g.GetComponent<Player> ());
 		foreach (GameObject g in GameObject.FindGameObjectsWithTag ("OponentTeam")) oponents.Add (g.GetComponent<Player> ());
+		everyone.AddRange (team);
+		everyone.AddRange (oponents);
 		gameTime = 0;
 		GameStatsScript.resetStatsData ();
 		SoundEffectManager.instance.stopMenuBackgroundSound ();
@@ -49,8 +52,7 @@ public class CoreGame : MonoBehaviour {
 		switch (state) {
 		case InGameState.KICK_OFF:
 			// the kick-off is taken: everybody plays
-			foreach (Player p in team) if (p.GetState () == Player.Player_State.PREPARE_TO_KICK_OFF) p.SetState (Player.Player_State.MOVE_AUTOMATIC);
-			foreach (Player p in oponents) if (p.GetState () == Player.Player_State.PREPARE_TO_KICK_OFF) p.SetState (Player.Player_State.MOVE_AUTOMATIC);
+			foreach (Player p in everyone) if (p.GetState () == Player.Player_State.PREPARE_TO_KICK_OFF) p.SetState (Player.Player_State.MOVE_AUTOMATIC);
 			state = InGameState.PLAYING;
 			break;
 		case InGameState.PLAYING:
@@ -76,8 +78,7 @@ public class CoreGame : MonoBehaviour {
 	void KickOff (List<Player> side) {
 		state = InGameState.PREPARE_KICK_OFF;
 		StopBall (Vector3.zero);
-		foreach (Player p in team) PrepareKickOff (p);
-		foreach (Player p in oponents) PrepareKickOff (p);
+		foreach (Player p in everyone) PrepareKickOff (p);
 		Player kicker = Nearest (side, Vector3.zero, null);
 		kicker.transform.position = new Vector3 (0, kicker.transform.position.y, side == team ? -0.6f : 0.6f);
 		kicker.transform.LookAt (Nearest (side, kicker.transform.position, p => p != kicker).transform.position);
@@ -192,8 +193,7 @@ public class CoreGame : MonoBehaviour {
 	void EndHalf () {
 		state = InGameState.BREAK;
 		StopBall (ball.transform.position);
-		foreach (Player p in team) p.SetState (Player.Player_State.RESTING);
-		foreach (Player p in oponents) p.SetState (Player.Player_State.RESTING);
+		foreach (Player p in everyone) p.SetState (Player.Player_State.RESTING);
 		if (halfEnd >= 90) {
 			RecordMatch ();
 		}
