@@ -9,6 +9,7 @@ public class CareerMenuListener : MonoBehaviour {
 	public UISlider wcLeaguaeProgress;
 	public UILabel totalKOteamsLabel;
 	public UILabel wcTotalMatchesPlayedLabel;
+	public UILabel leaguaeTotalMatchesPlayedLabel;
 	public GameObject KoProgressWidget;
 	public GameObject WcProgressWidget;
 	public GameObject LeaguaeProgressWidget;
@@ -36,7 +37,7 @@ public class CareerMenuListener : MonoBehaviour {
 		// E.g. league match number 4 gives 3/9, about 0.33.
 		float leaguaeMatchesPlayed = GameConstants.leaguaeMatchNumber - 1;
 		wcLeaguaeProgress.value = leaguaeMatchesPlayed / 9.0f;
-		totalKOteamsLabel.text = "" + (GameConstants.leaguaeMatchNumber- 1 ) + "/9";
+		leaguaeTotalMatchesPlayedLabel.text = "" + (GameConstants.leaguaeMatchNumber- 1 ) + "/9";
 
 
 		//setting progress widget to active or inactive

@@ -13,6 +13,13 @@ public class CountrySelectionButtonListener : MonoBehaviour {
 	void OnClick () {
 			LevelSelectionManager.instance.selectedOponentCountry = gameObject.name;
 			Debug.Log("--->>>> "+LevelSelectionManager.instance.selectedOponentCountry);
+			// The match reads the opponent as the team number whose name is the chosen code.
+			for (int team = 1; team <= 33; team++) {
+				if (ControllerScript.getTeamNameInt (team) == gameObject.name) {
+					ControllerScript.team2 = team;
+					break;
+				}
+			}
 			ControllerScript.LoadGamePlayScene();
 	}
 }

@@ -45,6 +45,8 @@ public class MainMenuListener : MonoBehaviour {
 	{
 			// Adds 500 to the current balance, e.g. 1200 becomes 1700.
 			GameConstants.updateCoins(GameConstants.getCoins() + 500);
+			coinsLabel.text = "" + GameConstants.getCoins();
+			GameObject.FindGameObjectWithTag("Header").GetComponent<HeaderMenuListener>().updateCoins();
 	}
 	
 	public void storeButtonClicked()

@@ -23,6 +23,8 @@ public class MainMenuTests : GameTest
 		Assert.True(SoundEffectManager.instance.menuMusicSource.isPlaying);
 		menu.AdsCoins();
 		Assert.Equal(1700, GameConstants.getCoins());
+		Assert.Equal("1700", menu.coinsLabel.text);
+		Assert.Equal("1700", Find<HeaderMenuListener>().coinsLabel.text);
 		AssertNoScriptErrors();
 	}
 
@@ -106,9 +108,13 @@ public class CareerMenuTests : GameTest
 		PlayerPrefs.SetInt("wcSave", 1);
 		PlayerPrefs.SetInt("wcMatchNumber", 3);
 		PlayerPrefs.SetInt("wcKOMatchNumber", 1);
+		PlayerPrefs.SetInt("leaguaeSave", 1);
+		PlayerPrefs.SetInt("leaguaeMatchNumber", 4);
 		GameConstants.koUnlock(1);
 		CareerMenuListener career = OpenCareer();
 		Assert.Equal(0.5f, career.KOMatchProgress.value);
+		Assert.Equal("4/8", career.totalKOteamsLabel.text);
+		Assert.Equal("3/9", career.leaguaeTotalMatchesPlayedLabel.text);
 		Assert.Equal(0.8f, career.wcMatchprogress.value, 4);
 		Assert.Equal("4/5", career.wcTotalMatchesPlayedLabel.text);
 		Assert.True(career.KoProgressWidget.activeSelf);
@@ -150,15 +156,25 @@ public class CareerMenuTests : GameTest
 	}
 
 	[Fact]
-	public void ClosingTheFeeDialogLeavesTheModeLocked()
+	public void AClosedFeeDialogLeavesItsModeLockedAndTheNextConfirmPaysForTheNextModeAlone()
 	{
-		OpenCareer().LeaguaeButtonClicked();
+		GameConstants.updateCoins(700);
+		CareerMenuListener career = OpenCareer();
+		career.KnockOutButtonClicked();
 		EngineHost.RunFrames(1);
 		Find<MatchFeeDialogListener>().closeButtonClicked();
 		EngineHost.RunFrames(1);
 		Assert.Null(Find<MatchFeeDialogListener>());
-		Assert.Equal(500, GameConstants.getCoins());
-		Assert.Equal(0, GameConstants.isLeaguae_Unlocked());
+		Assert.Equal(700, GameConstants.getCoins());
+		career.ChampionShipButtonClicked();
+		EngineHost.RunFrames(1);
+		Find<MatchFeeDialogListener>().confirmButtonClicked();
+		EngineHost.RunFrames(1);
+		Assert.Equal(550, GameConstants.getCoins());
+		Assert.Equal(0, GameConstants.isKO_Unlocked());
+		Assert.Equal(1, GameConstants.isWC_Unlocked());
+		Assert.True(Opened("Menus/wcGroupStage"));
+		Assert.Null(Find<SuddenDeathTournamentScript>());
 	}
 
 	[Fact]
@@ -251,11 +267,13 @@ public class CountrySelectionTests : GameTest
 		GameObject usa = buttons.transform.GetChild(1).gameObject;
 		Assert.Equal("USA", usa.name);
 		Assert.Equal("USA", usa.GetComponent<UIButton>().pressedSprite);
+		ControllerScript.team2 = 4;
 		usa.SendMessage("OnClick");
 		Assert.Equal("USA", LevelSelectionManager.instance.selectedOponentCountry);
 		Assert.True(Opened("SubMenus/LoadingMenu"));
-		EngineHost.RunFrames(1);
+		EngineHost.RunFrames(2);
 		Assert.Equal("Football_Match", Application.loadedLevelName);
+		Assert.Equal("USA", Find<HUDMenu>().enemyFlag.spriteName);
 	}
 }
 
