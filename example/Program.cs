@@ -35,6 +35,8 @@ public static class Program
 		SelectEnemyPlayerScript versus = Find<SelectEnemyPlayerScript>();
 		Console.WriteLine("== Versus screen (quick match) ==");
 		Console.WriteLine("opponent: " + versus.team2Name.text + ", rank " + versus.RankLabel.text + ", attack " + versus.powerVal.text + ", defence " + versus.defenseVal.text);
+		SetupMyPlayerValues panel = Find<SetupMyPlayerValues>();
+		Console.WriteLine("your player: speed " + panel.PlayerStaminaVal.text + ", attack " + panel.PlayerStrengthVal.text + ", kick " + panel.PlayerKickVal.text);
 		versus.buttonUpClicked();
 		Console.WriteLine("next opponent: " + versus.team2Name.text + ", rank " + versus.RankLabel.text + ", attack " + versus.powerVal.text + ", defence " + versus.defenseVal.text);
 		versus.decreaseTime();

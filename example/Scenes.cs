@@ -12,8 +12,16 @@ public static class Scenes
 		EngineHost.RegisterScene("MainMenuScene", MainMenuScene);
 		EngineHost.RegisterScene("Football_Match", MatchScene);
 		EngineHost.RegisterPrefab("Menus/MainMenu", () => Menu<MainMenuListener>("MainMenu"));
-		EngineHost.RegisterPrefab("SubMenus/VersusMenu3d", () => Menu<SelectEnemyPlayerScript>("VersusMenu3d"));
+		EngineHost.RegisterPrefab("SubMenus/VersusMenu3d", VersusMenu);
 		EngineHost.RegisterPrefab("SubMenus/RoundUpMenu", () => Menu<RoundUpMenuListener>("RoundUpMenu"));
+	}
+
+	/// <summary>The versus screen, with the player panel beside the opponent.</summary>
+	static GameObject VersusMenu()
+	{
+		GameObject root = Menu<SelectEnemyPlayerScript>("VersusMenu3d");
+		Wire(Child(root.transform, "PlayerPanel").AddComponent<SetupMyPlayerValues>());
+		return root;
 	}
 
 	/// <summary>A menu prefab: a root holding the script, its widgets wired as children.</summary>

@@ -20,6 +20,7 @@ public class CoreGame : MonoBehaviour {
 	public float pitchHalfLength = 30.0f;
 	public float pitchHalfWidth = 20.0f;
 	public float goalHalfWidth = 4.0f;
+	public float crossbarHeight = 2.44f;
 	public float celebrationTime = 3.0f;
 
 	InGameState state;
@@ -103,13 +104,13 @@ public class CoreGame : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Over a goal line between the posts is a goal; elsewhere off the pitch the ball goes back in play to
+	/// Over a goal line between the posts and under the bar is a goal; elsewhere off the pitch the ball goes back in play to
 	/// the side that did not touch it last. True when the ball was out.
 	/// </summary>
 	bool CheckBallOut () {
 		Vector3 b = ball.transform.position;
 		bool overGoalLine = Mathf.Abs (b.z) > pitchHalfLength;
-		if (overGoalLine && Mathf.Abs (b.x) < goalHalfWidth) {
+		if (overGoalLine && Mathf.Abs (b.x) < goalHalfWidth && b.y < crossbarHeight) {
 			Goal (b.z > 0);
 		} else if (overGoalLine || Mathf.Abs (b.x) > pitchHalfWidth) {
 			List<Player> side = lastTouched && lastTouched.tag == "PlayerTeam1" ? oponents : team;

@@ -27,7 +27,8 @@ public abstract class GameTest
 		ControllerScript.team2 = 0;
 		ControllerScript.team1Name = "";
 		CoreGame.gameTime = 0;
-		GameConstants.loadAllPlayerGymValues();
+		// the game's constants as a new start of the program has them
+		typeof(GameConstants).TypeInitializer.Invoke(null, null);
 		// the dialogs' confirm events are static: a menu of an earlier test may still listen
 		foreach (System.Type dialog in new[] { typeof(DialogListener<AlertDialogManager>), typeof(DialogListener<MatchFeeDialogListener>), typeof(DialogListener<InsufficientAmountDialogListener>) })
 			dialog.GetField("AlertDialogConfirmButtonClicked", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);

@@ -6,12 +6,17 @@ using Xunit;
 public abstract class MatchTest : GameTest
 {
 	protected Ball ball;
+	/// <summary>The user's way from the main menu to the versus screen: a quick match unless a test says otherwise.</summary>
+	protected System.Action<MainMenuListener> toVersusScreen = menu => menu.quickStartButtonClicked();
 
+	/// <summary>A match started from the main menu, against the versus screen's opponent.</summary>
 	protected void LoadMatch()
 	{
-		// as the versus screen leaves it
-		ControllerScript.team2 = 8;
-		Application.LoadLevelAsync("Football_Match");
+		Application.LoadLevelAsync("MainMenuScene");
+		EngineHost.RunFrames(2);
+		toVersusScreen(Find<MainMenuListener>());
+		EngineHost.RunFrames(1);
+		Find<SelectEnemyPlayerScript>().startMatchButtonClicked();
 		EngineHost.RunFrames(2);
 		ball = Find<Ball>();
 	}
@@ -88,7 +93,7 @@ public class MatchPlayTests : MatchTest
 	[Fact]
 	public void AHeldShotFollowsItsBarAndCountsOneAttack()
 	{
-		GameConstants.PLAYER_KICK_VALUE = 90;
+		PlayerPrefs.SetFloat("Kick", 90);
 		KickOff();
 		EngineHost.Press(KeyCode.X);
 		Seconds(0.7f);
@@ -151,6 +156,10 @@ public class MatchPlayTests : MatchTest
 		PutBall(new Vector3(-5, 0.11f, -31));
 		Assert.Equal("PlayerTeam1", ball.owner.tag);
 		Assert.Equal(ball.owner, ball.inputPlayer);
+		// over the bar
+		Find<CoreGame>().lastTouched = ball.owner;
+		PutBall(new Vector3(1, 3, 30.5f));
+		Assert.Equal("OponentTeam", ball.owner.tag);
 		Assert.Equal(0, GameStatsScript.ownTeamGoals + GameStatsScript.otherTeamGoals);
 	}
 
@@ -251,9 +260,16 @@ public class HalfTimeAndSummaryTests : MatchTest
 	[InlineData(0, 1, 0, 2)]
 	public void AKnockoutMatchMovesTheTournamentOnOnlyOnAWin(int ownGoals, int otherGoals, int winner, int nextMatch)
 	{
-		GameConstants.mode = GameConstants.GameMode.SUDDEN_DEATH;
 		PlayerPrefs.SetInt("SuddenDeathMatchNumber", 2);
-		GameConstants.LoadSuddenDeathTournament();
+		GameConstants.koUnlock(1);
+		toVersusScreen = menu =>
+		{
+			menu.tournamentButtonClicked();
+			EngineHost.RunFrames(1);
+			Find<CareerMenuListener>().KnockOutButtonClicked();
+			EngineHost.RunFrames(1);
+			Find<SuddenDeathTournamentScript>().nextButtonClicked();
+		};
 		FullTime(ownGoals, otherGoals).continueButtonClicked();
 		EngineHost.RunFrames(1);
 		Assert.Equal(winner, PlayerPrefs.GetInt("isSuddenMatchWinner"));
