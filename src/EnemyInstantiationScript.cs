@@ -24,4 +24,11 @@ public class EnemyInstantiationScript : MonoBehaviour {
 		instance.transform.eulerAngles = new Vector3(1f,14.8f,-1.52f);
 		this.gameObject.SendMessage ("playIdleAnimation");
 	}
+
+	/// <summary>
+	/// The placed model stands in its rest clip, the idle clip that Player plays.
+	/// </summary>
+	void playIdleAnimation () {
+		gameObject.GetComponentInChildren<Animation> ().Play ("rest");
+	}
 }

@@ -32,7 +32,10 @@ public abstract class GameTest
 		// the dialogs' confirm events are static: a menu of an earlier test may still listen
 		foreach (System.Type dialog in new[] { typeof(DialogListener<AlertDialogManager>), typeof(DialogListener<MatchFeeDialogListener>), typeof(DialogListener<InsufficientAmountDialogListener>) })
 			dialog.GetField("AlertDialogConfirmButtonClicked", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-		foreach (string path in new[] { "SubMenus/LoadingMenu", "Menus/LeaguaeLevelsMenu", "Menus/wcGroupStage", "Menus/PlayerCustomizationMenu",
+		editPlayerMenuListener.customMenuState = editPlayerMenuListener.customPlayerMenuState.BEARD_MENU;
+		SetupMyPlayerScript.beardNo = SetupMyPlayerScript.hairNo = SetupMyPlayerScript.moustacheNo = SetupMyPlayerScript.gloveNo = 0;
+		SetupMyPlayerScript.shortNo = SetupMyPlayerScript.tattooNo = SetupMyPlayerScript.skinNo = 0;
+		foreach (string path in new[] { "SubMenus/LoadingMenu", "Menus/LeaguaeLevelsMenu", "Menus/wcGroupStage",
 			"SubMenus/QuickMatchEndMenuManager", "SubMenus/KOMatchEndMenuManager", "SubMenus/RateUsDialog" })
 			EngineHost.RegisterPrefab(path, () => new GameObject(path) { tag = path });
 		EngineHost.RegisterPrefab("Menus/StoreMenu", () => Scenes.Menu<StoreMenuListener>("StoreMenu").Tagged("StoreMenu"));
@@ -42,6 +45,7 @@ public abstract class GameTest
 		EngineHost.RegisterPrefab("SubMenus/AlertDialog", () => Scenes.Menu<AlertDialogManager>("AlertDialog"));
 		EngineHost.RegisterPrefab("Menus/SuddenDeathTournament", Bracket);
 		EngineHost.RegisterPrefab("Menus/PlayerGymMenu", Gym);
+		EngineHost.RegisterPrefab("Menus/PlayerCustomizationMenu", Customization);
 	}
 
 	protected static T Find<T>() where T : Object { return Object.FindObjectOfType(typeof(T)) as T; }
@@ -75,6 +79,29 @@ public abstract class GameTest
 		foreach (UISprite flag in s.flags) Scenes.Widget<UISprite>(flag.transform, "highlight");
 		s.locked = Enumerable.Range(0, 8).Select(i => Scenes.Child(root.transform, "locked" + i)).ToArray();
 		s.playerNames = Enumerable.Range(0, 8).Select(i => Scenes.Widget<UILabel>(root.transform, "name" + i)).ToArray();
+		return root;
+	}
+
+	/// <summary>The player's materials: assets shared by every copy of the customization menu.</summary>
+	protected readonly Material gloves = new Material(), shorts = new Material(), tattoo = new Material(), skin = new Material();
+
+	/// <summary>
+	/// The customization menu: the preview player with its head, and the camera that looks at the head from
+	/// (4, 2, -6) before the menu moves it.
+	/// </summary>
+	GameObject Customization()
+	{
+		GameObject root = Scenes.Menu<editPlayerMenuListener>("PlayerCustomizationMenu");
+		GameObject head = Scenes.Child(root.transform, "Head").Tagged("PlayerHead");
+		head.transform.position = new Vector3(2, 1, 3);
+		SetupMyPlayerScript look = Scenes.Child(root.transform, "Player").AddComponent<SetupMyPlayerScript>();
+		look.OwnPlayerGlovesMaterial = gloves;
+		look.OwnPlayerShortsMaterial = shorts;
+		look.OwnPlayerTattooMaterial = tattoo;
+		look.OwnPlayerBodyMaterial = skin;
+		EnvironmentCamera camera = Scenes.Child(root.transform, "Camera").AddComponent<EnvironmentCamera>();
+		camera.transform.position = new Vector3(4, 2, -6);
+		camera.target = head.transform;
 		return root;
 	}
 

@@ -43,12 +43,15 @@ public class PlayerPanelTests : GameTest
 	}
 
 	[Fact]
-	public void EditOpensTheCustomizationMenu()
+	public void EditOpensTheCustomizationMenuAndItsBackReturnsToTheVersusScreen()
 	{
 		Open<SetupMyPlayerValues>("SubMenus/PlayerPanel").editPlayerButton();
 		EngineHost.RunFrames(1);
-		Assert.True(Opened("Menus/PlayerCustomizationMenu"));
 		Assert.Null(Find<SetupMyPlayerValues>());
+		Find<editPlayerMenuListener>().backButtonClicked();
+		EngineHost.RunFrames(1);
+		Assert.NotNull(Find<SelectEnemyPlayerScript>());
+		Assert.Null(Find<editPlayerMenuListener>());
 	}
 }
 
@@ -87,49 +90,6 @@ public class PlayerLookTests : GameTest
 	}
 
 	[Fact]
-	public void ThePreviewShowsThePreviewedItemInsteadOfTheSavedOne()
-	{
-		GameConstants.setBeard("Beard_2");
-		GameConstants.setMoustache("Mustache_1");
-		MenuManager.state = MenuManager.MenuState.PLAYER_POSTCUSTOM_MENU;
-		editPlayerMenuListener.customMenuState = editPlayerMenuListener.customPlayerMenuState.BEARD_MENU;
-		SetupMyPlayerScript.beardNo = 4;
-		Look();
-		Assert.Equal("Beard_4(Clone) Mustache_1(Clone)", HeadItems());
-	}
-
-	[Fact]
-	public void ATexturePreviewChangesItsMaterialAndKeepsTheSavedHeadItems()
-	{
-		GameConstants.setHair("Hair_3");
-		MenuManager.state = MenuManager.MenuState.PLAYER_POSTCUSTOM_MENU;
-		editPlayerMenuListener.customMenuState = editPlayerMenuListener.customPlayerMenuState.SKIN_MENU;
-		SetupMyPlayerScript.skinNo = 2;
-		SetupMyPlayerScript look = Look();
-		Assert.Equal("Skin_2", look.OwnPlayerBodyMaterial.mainTexture.name);
-		Assert.Null(look.OwnPlayerGlovesMaterial.mainTexture);
-		Assert.Equal("Hair_3(Clone)", HeadItems());
-	}
-
-	[Fact]
-	public void TheCustomizationCameraFollowsInTheHeadMenusAndEasesBackOtherwise()
-	{
-		GameObject target = new GameObject("Target");
-		target.transform.position = new Vector3(2, 1, 3);
-		EnvironmentCamera camera = new GameObject("Camera").AddComponent<EnvironmentCamera>();
-		camera.transform.position = new Vector3(4, 2, -6);
-		camera.target = target.transform;
-		editPlayerMenuListener.customMenuState = editPlayerMenuListener.customPlayerMenuState.HAIR_MENU;
-		EngineHost.RunFrames(300);
-		Assert.Equal(0, camera.transform.position.x);
-		Assert.Equal(6, camera.transform.position.y, 1);
-		Assert.True(Vector3.Angle(camera.transform.forward, target.transform.position - camera.transform.position) < 1);
-		editPlayerMenuListener.customMenuState = editPlayerMenuListener.customPlayerMenuState.GLOVE_MENU;
-		EngineHost.RunFrames(300);
-		Assert.True((camera.transform.position - new Vector3(4, 2, -6)).magnitude < 0.1f);
-	}
-
-	[Fact]
 	public void TheUniformSliderStartsAtZero()
 	{
 		UniformColorChange uniform = Scenes.Wire(new GameObject("Uniform").AddComponent<UniformColorChange>());
@@ -138,5 +98,70 @@ public class PlayerLookTests : GameTest
 		EngineHost.RunFrames(1);
 		Assert.Equal(0, uniform.speedSet.value);
 		Assert.Equal(0, UniformColorChange.speedVal);
+	}
+}
+
+public class CustomizationMenuTests : GameTest
+{
+	GameObject Head() { return GameObject.FindGameObjectWithTag("PlayerHead"); }
+
+	string HeadItems()
+	{
+		string items = "";
+		for (int i = 0; i < Head().transform.childCount; i++) items += Head().transform.GetChild(i).name + " ";
+		return items.Trim();
+	}
+
+	/// <summary>A menu button pressed, and a frame run so that a menu opened again has started.</summary>
+	static void Click(System.Action<editPlayerMenuListener> button)
+	{
+		button(Find<editPlayerMenuListener>());
+		EngineHost.RunFrames(1);
+	}
+
+	[Fact]
+	public void ItemsArePreviewedWithWrapBoughtWithEnoughCoinsAndTheCameraFollowsTheHeadMenus()
+	{
+		GameConstants.setMoustache("Mustache_1");
+		GameConstants.updateCoins(100);
+		Application.LoadLevelAsync("MainMenuScene");
+		EngineHost.RunFrames(2);
+		Find<MainMenuListener>().EditPlayerButtonClicked();
+		EngineHost.RunFrames(1);
+		Assert.Equal(MenuManager.MenuState.PLAYER_POSTCUSTOM_MENU, MenuManager.state);
+		Click(m => m.beardButtonClicked());
+		Click(m => m.previousButtonClicked());
+		Assert.Equal("Beard_5(Clone) Mustache_1(Clone)", HeadItems());
+		Click(m => m.nextButtonClicked());
+		Click(m => m.nextButtonClicked());
+		Assert.Equal("Beard_1(Clone) Mustache_1(Clone)", HeadItems());
+		Click(m => m.buyButtonClicked());
+		Assert.Equal(30, GameConstants.getCoins());
+		Assert.Equal("30", Find<HeaderMenuListener>().coinsLabel.text);
+		Assert.Equal("Beard_1", GameConstants.getBeard());
+
+		EnvironmentCamera camera = Find<EnvironmentCamera>();
+		EngineHost.RunFrames(300);
+		Assert.Equal(0, camera.transform.position.x);
+		Assert.Equal(6, camera.transform.position.y, 1);
+		Assert.True(Vector3.Angle(camera.transform.forward, Head().transform.position - camera.transform.position) < 1);
+		Click(m => m.glovesButtonClicked());
+		EngineHost.RunFrames(300);
+		Assert.True((camera.transform.position - new Vector3(4, 2, -6)).magnitude < 0.1f);
+
+		Click(m => m.nextButtonClicked());
+		Click(m => m.nextButtonClicked());
+		Assert.Equal("gloves_2", gloves.mainTexture.name);
+		Assert.Equal("Beard_1(Clone) Mustache_1(Clone)", HeadItems());
+		Click(m => m.buyButtonClicked());
+		Assert.Equal("40", Find<InsufficientAmountDialogListener>().neededCoinsLabel.text);
+		Assert.Equal(30, GameConstants.getCoins());
+		Assert.Equal("1", GameConstants.getGloves());
+
+		Click(m => m.backButtonClicked());
+		Assert.Null(Find<editPlayerMenuListener>());
+		Assert.NotNull(Find<MainMenuListener>());
+		Assert.Equal(MenuManager.MenuState.MAIN_MENU, MenuManager.state);
+		AssertNoScriptErrors();
 	}
 }

@@ -292,13 +292,16 @@ public class OpponentModelTests : GameTest
 	public void TheOpponentNumbersPrefabIsPlacedAsHipsUnderItsParent()
 	{
 		ControllerScript.team2 = 3;
-		EngineHost.RegisterPrefab("Prefabs/Opponents/Opponent_3", () => new GameObject("Opponent_3").Tagged("Opponent_3"));
+		// the opponent's animated model
+		EngineHost.RegisterPrefab("Prefabs/Opponents/Opponent_3", () => new GameObject("Opponent_3").Tagged("Opponent_3").AddComponent<Animation>().gameObject);
 		GameObject enemy = new GameObject("Enemy");
 		enemy.AddComponent<EnemyInstantiationScript>();
 		Transform hips = enemy.transform.GetChild(0);
 		Assert.Equal("Hips", hips.name);
 		Assert.Equal("Opponent_3", hips.tag);
 		Assert.Equal(new Vector3(1, 0.99f, 1), hips.localPosition);
+		Assert.True(hips.GetComponent<Animation>().IsPlaying("rest"));
+		AssertNoScriptErrors();
 	}
 }
 

@@ -56,6 +56,8 @@ namespace UnityEngine
 		{
 			for (int i = 0; i < count && !quitRequested; i++)
 			{
+				// what the host destroyed between two frames is gone before the next one starts
+				RemovePending();
 				Time.unscaledDeltaTime = seconds;
 				Time.deltaTime = seconds * Time.timeScale;
 				Time.time += Time.deltaTime;
@@ -81,14 +83,19 @@ namespace UnityEngine
 		static void EndFrame()
 		{
 			Input.down.Clear();
-			foreach (Object o in pendingDestroy.ToList()) Remove(o);
-			pendingDestroy.Clear();
+			RemovePending();
 			if (pendingLevel == null) return;
 			string level = pendingLevel;
 			pendingLevel = null;
 			foreach (GameObject g in objects.Where(g => g.transform.parent == null && !g.dontDestroyOnLoad).ToList()) Remove(g);
 			Application.loadedLevelName = level;
 			if (scenes.TryGetValue(level, out Action build)) Build(() => { build(); return null; });
+		}
+
+		static void RemovePending()
+		{
+			foreach (Object o in pendingDestroy.ToList()) Remove(o);
+			pendingDestroy.Clear();
 		}
 
 		static void Remove(Object o)
