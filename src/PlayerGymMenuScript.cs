@@ -256,7 +256,7 @@ public class PlayerGymMenuScript : MonoBehaviour {
 	}
 	/// <summary>
 	/// Opens the insufficient-coins dialog. The handler is added on every failed purchase and
-	/// removed only when confirm is clicked, so closing the dialog another way leaves it attached.
+	/// removed when confirm is clicked; closing the dialog drops it with the dialog.
 	/// </summary>
 	void insufficientAmountPopUp()
 	{
