@@ -104,8 +104,8 @@ public class CoreGame : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Over a goal line between the posts and under the bar is a goal; elsewhere off the pitch the ball goes back in play to
-	/// the side that did not touch it last. True when the ball was out.
+	/// Over a goal line between the posts and under the bar is a goal; elsewhere off the pitch the ball goes
+	/// back in play to the side that did not touch it last. True when the ball was out.
 	/// </summary>
 	bool CheckBallOut () {
 		Vector3 b = ball.transform.position;
