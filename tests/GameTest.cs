@@ -60,6 +60,15 @@ public abstract class GameTest
 		return Find<T>();
 	}
 
+	/// <summary>What hangs on the player's head (the object tagged PlayerHead), in order.</summary>
+	protected static string HeadItems()
+	{
+		Transform head = GameObject.FindGameObjectWithTag("PlayerHead").transform;
+		string items = "";
+		for (int i = 0; i < head.childCount; i++) items += head.GetChild(i).name + " ";
+		return items.Trim();
+	}
+
 	protected static HeaderMenuListener Header()
 	{
 		return Scenes.Wire(new GameObject("Header") { tag = "Header" }.AddComponent<HeaderMenuListener>());

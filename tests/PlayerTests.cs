@@ -57,21 +57,12 @@ public class PlayerPanelTests : GameTest
 
 public class PlayerLookTests : GameTest
 {
-	GameObject head;
-
 	SetupMyPlayerScript Look()
 	{
-		head = new GameObject("Head") { tag = "PlayerHead" };
+		new GameObject("Head") { tag = "PlayerHead" };
 		SetupMyPlayerScript look = Scenes.Wire(new GameObject("Player").AddComponent<SetupMyPlayerScript>());
 		EngineHost.RunFrames(1);
 		return look;
-	}
-
-	string HeadItems()
-	{
-		string items = "";
-		for (int i = 0; i < head.transform.childCount; i++) items += head.transform.GetChild(i).name + " ";
-		return items.Trim();
 	}
 
 	[Fact]
@@ -103,15 +94,6 @@ public class PlayerLookTests : GameTest
 
 public class CustomizationMenuTests : GameTest
 {
-	GameObject Head() { return GameObject.FindGameObjectWithTag("PlayerHead"); }
-
-	string HeadItems()
-	{
-		string items = "";
-		for (int i = 0; i < Head().transform.childCount; i++) items += Head().transform.GetChild(i).name + " ";
-		return items.Trim();
-	}
-
 	/// <summary>A menu button pressed, and a frame run so that a menu opened again has started.</summary>
 	static void Click(System.Action<editPlayerMenuListener> button)
 	{
@@ -144,7 +126,7 @@ public class CustomizationMenuTests : GameTest
 		EngineHost.RunFrames(300);
 		Assert.Equal(0, camera.transform.position.x);
 		Assert.Equal(6, camera.transform.position.y, 1);
-		Assert.True(Vector3.Angle(camera.transform.forward, Head().transform.position - camera.transform.position) < 1);
+		Assert.True(Vector3.Angle(camera.transform.forward, GameObject.FindGameObjectWithTag("PlayerHead").transform.position - camera.transform.position) < 1);
 		Click(m => m.glovesButtonClicked());
 		EngineHost.RunFrames(300);
 		Assert.True((camera.transform.position - new Vector3(4, 2, -6)).magnitude < 0.1f);
