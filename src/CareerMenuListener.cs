@@ -73,8 +73,9 @@ public class CareerMenuListener : MonoBehaviour {
 			Object.Instantiate(Resources.Load("Menus/SuddenDeathTournament"));
 			Destroy(transform.root.gameObject);
 		} else {
-			// KOUnlockMethodCalled removes itself on both outcomes, so it handles a single
-			// confirm.
+			// KOUnlockMethodCalled removes itself on both outcomes and is removed before it is
+			// added, so it handles a single confirm however often the button is pressed.
+			MatchFeeDialogListener.AlertDialogConfirmButtonClicked -= KOUnlockMethodCalled;
 			MatchFeeDialogListener.AlertDialogConfirmButtonClicked += KOUnlockMethodCalled;
 			MatchFeeDialogListener.descriptionText = ""+GameConstants.suddenDeathTournamentEntryFees;
 			MatchFeeDialogListener.winningPrizeValue = ""+GameConstants.coinsToWinSuddenDeathTournament;
@@ -116,6 +117,7 @@ public class CareerMenuListener : MonoBehaviour {
 			Object.Instantiate(Resources.Load("Menus/wcGroupStage"));
 			Destroy(transform.root.gameObject);
 		} else {
+			MatchFeeDialogListener.AlertDialogConfirmButtonClicked -= wcUnlockMethodCalled;
 			MatchFeeDialogListener.AlertDialogConfirmButtonClicked += wcUnlockMethodCalled;
 			MatchFeeDialogListener.descriptionText = ""+GameConstants.wcTournamentEntryFees;
 			MatchFeeDialogListener.winningPrizeValue = ""+GameConstants.coinsToWinCup;
@@ -175,6 +177,7 @@ public class CareerMenuListener : MonoBehaviour {
 			Object.Instantiate(Resources.Load("Menus/LeaguaeLevelsMenu"));
 			Destroy(transform.root.gameObject);
 		} else {
+			MatchFeeDialogListener.AlertDialogConfirmButtonClicked -= LeaguaeOUnlockMethodCalled;
 			MatchFeeDialogListener.AlertDialogConfirmButtonClicked += LeaguaeOUnlockMethodCalled;
 			MatchFeeDialogListener.descriptionText = ""+GameConstants.leaguaeEntryFees;
 			MatchFeeDialogListener.winningPrizeValue = ""+GameConstants.coinsToWinLeaguae;

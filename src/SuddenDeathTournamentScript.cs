@@ -89,14 +89,16 @@ public UISprite[] flags;
 			Instantiate (Resources.Load ("SubMenus/VersusMenu3d"));
 			Destroy (this.transform.root.gameObject);
 		} else if(ControllerScript.team2 == 0 && GameConstants.isSuddenMatchWinner == 1){
-			// The handler is added on each press and removed only on confirm, so pressing Next
-			// again before confirming adds it twice.
+			// The handler is removed before it is added, so pressing Next again before confirming
+			// still adds it once.
+			AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
 			AlertDialogManager.AlertDialogConfirmButtonClicked += AlertDialogConfirmButtonClicked;
 			AlertDialogManager.descriptionText = "reset the tournament? all changes will be lost.";
 			AlertDialogManager.enableCloseButton = true;
 			AlertDialogManager.shouldShowCoinWidget = false;
 			Instantiate(Resources.Load("SubMenus/AlertDialog"));
 		}else {
+			AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
 			AlertDialogManager.AlertDialogConfirmButtonClicked += AlertDialogConfirmButtonClicked;
 			AlertDialogManager.descriptionText = "you lost the tournament. Do you want to reset current tournament?";
 			AlertDialogManager.shouldShowCoinWidget = false;

@@ -142,6 +142,18 @@ public class CareerMenuTests : GameTest
 	}
 
 	[Fact]
+	public void AFeeButtonPressedTwiceIsPaidOnce()
+	{
+		CareerMenuListener career = OpenCareer();
+		career.KnockOutButtonClicked();
+		career.KnockOutButtonClicked();
+		EngineHost.RunFrames(1);
+		Find<MatchFeeDialogListener>().confirmButtonClicked();
+		EngineHost.RunFrames(1);
+		Assert.Equal(400, GameConstants.getCoins());
+	}
+
+	[Fact]
 	public void TooFewCoinsOpenTheInsufficientDialogWithTheShortfall()
 	{
 		GameConstants.updateCoins(100);
@@ -236,9 +248,12 @@ public class KnockoutBracketTests : GameTest
 		GameConstants.koUnlock(1);
 		SuddenDeathTournamentScript bracket = Open<SuddenDeathTournamentScript>("Menus/SuddenDeathTournament");
 		Assert.Equal("you are knocked out of the tournament. better luck next time", bracket.message.GetComponent<UILocalize>().key);
+		// Next pressed twice before the confirm: the reset runs once
+		bracket.nextButtonClicked();
 		bracket.nextButtonClicked();
 		EngineHost.RunFrames(1);
 		Find<AlertDialogManager>().confirmButtonClicked();
+		Assert.Single(GameObject.FindGameObjectsWithTag("SubMenus/LoadingMenu"));
 		EngineHost.RunFrames(1);
 		Assert.Equal("MainMenuScene", Application.loadedLevelName);
 		Assert.Equal(1, PlayerPrefs.GetInt("SuddenDeathMatchNumber"));
