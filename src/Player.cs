@@ -165,17 +165,19 @@ public class Player : MonoBehaviour {
 		GetComponent<Animation>()["rest"].speed = 1;
 		GetComponent<Animation>()["tackle"].speed = 2;
 		// The clip events call these private methods by name through Unity's message lookup, so
-		// renaming the methods silently breaks tackling, shooting and passing.
+		// renaming the methods silently breaks tackling, shooting and passing. The clips are assets
+		// that every player of the model shares, so only the first player adds the events.
+		bool clipsHaveEvents = GetComponent<Animation>()["pass"].clip.events.Length > 0;
 		AnimationEvent esf =  new AnimationEvent();
 		esf.time = 0.5f;
 		esf.functionName="_eventTackle";
-		GetComponent<Animation>()["tackle"].clip.AddEvent(esf);
+		if( !clipsHaveEvents ) GetComponent<Animation>()["tackle"].clip.AddEvent(esf);
 		
 		GetComponent<Animation>()["shoot"].speed = 1.5f;
 		AnimationEvent esf2 =  new AnimationEvent();
 		esf2.time = 0.4f;
 		esf2.functionName="_eventShoot";
-		GetComponent<Animation>()["shoot"].clip.AddEvent(esf2);
+		if( !clipsHaveEvents ) GetComponent<Animation>()["shoot"].clip.AddEvent(esf2);
 		
 		// This overwrites the 1.5 set above, so the shoot clip plays at 3; both events stay on the
 		// clip, so _eventShoot runs twice per shot. After the first call the owner is cleared, so
@@ -184,14 +186,14 @@ public class Player : MonoBehaviour {
 		AnimationEvent esf3 =  new AnimationEvent();
 		esf3.time = 1.3f;
 		esf3.functionName="_eventShoot";
-		GetComponent<Animation>()["shoot"].clip.AddEvent(esf3);
+		if( !clipsHaveEvents ) GetComponent<Animation>()["shoot"].clip.AddEvent(esf3);
 		
 		// This overwrites the 2.8 set above, so the pass clip plays at speed 2.
 		GetComponent<Animation>()["pass"].speed=2;
 		AnimationEvent esf4 =  new AnimationEvent();
 		esf4.time = 0.5f;
 		esf4.functionName="_eventPass";
-		GetComponent<Animation>()["pass"].clip.AddEvent(esf4);
+		if( !clipsHaveEvents ) GetComponent<Animation>()["pass"].clip.AddEvent(esf4);
 		
 		playRestAnimation();
 		
@@ -570,12 +572,12 @@ public class Player : MonoBehaviour {
 		
 		Vector3 inside = new Vector3(limit.x, limit.y, limit.z);
 		
-		// Beyond 5 units from the ball the player heads for that point. Between 2 and 5 it targets
-		// its own position, which counts as arrived. Exactly 5, or under 2, leaves the point in
-		// world coordinates, so the magnitude test below measures it from the origin.
+		// Beyond 5 units from the ball the player heads for that point. Above 2 and up to 5 it
+		// targets its own position, which counts as arrived. At 2 or under, the point stays in world
+		// coordinates, so the magnitude test below measures it from the origin.
 		if( distBall > 5 ) {
 			inside = transform.InverseTransformPoint(new Vector3(limit.x, limit.y, limit.z));
-		} else if( distBall > 2 && distBall< 5 ) {
+		} else if( distBall > 2 && distBall <= 5 ) {
 			inside = transform.InverseTransformPoint(new Vector3(transform.position.x, transform.position.y, transform.position.z));
 		} else if( distBall < 2 ) {
 		}
@@ -753,8 +755,11 @@ public class Player : MonoBehaviour {
 				playRestAnimation();
 			
 				// The opponent takes the kick-off on its own once the 3-second wait has finished;
-				// until then a waiting coroutine is started each frame.
+				// until then a waiting coroutine is started each frame. Taking it ends the waits, so
+				// the next kick-off waits again.
 				if( Ball.bPassButton || Ball.bShootButton || (this.gameObject.tag == "OponentTeam" && isWaitFor3SecondsComplete) ) {
+					StopAllCoroutines();
+					isWaitFor3SecondsComplete = false;
 					UpdateGameStatsPassValues();
 
 					GetComponent<Animation>().Play("pass");

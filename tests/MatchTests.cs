@@ -141,6 +141,11 @@ public class MatchPlayTests : MatchTest
 		Seconds(3.5f);
 		Assert.Equal(1, GameStatsScript.otherTeamPasses);
 		Assert.True(CoreGame.gameTime > clock);
+		// after a second goal the opponents wait again before they kick off
+		PutBall(new Vector3(1, 0.11f, 30.5f));
+		Seconds(3.5f);
+		Assert.Equal(1, GameStatsScript.otherTeamPasses);
+		Assert.Equal(Player.Player_State.KICK_OFFER, State(ball.owner));
 	}
 
 	[Fact]

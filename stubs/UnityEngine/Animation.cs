@@ -13,8 +13,9 @@ namespace UnityEngine
 	public class AnimationClip : Object
 	{
 		public float length = 1;
-		internal readonly List<AnimationEvent> events = new List<AnimationEvent>();
-		public void AddEvent(AnimationEvent evt) { events.Add(evt); }
+		readonly List<AnimationEvent> eventList = new List<AnimationEvent>();
+		public AnimationEvent[] events { get { return eventList.ToArray(); } }
+		public void AddEvent(AnimationEvent evt) { eventList.Add(evt); }
 	}
 
 	public class AnimationState
@@ -58,7 +59,7 @@ namespace UnityEngine
 			AnimationState s = playing;
 			float before = s.time;
 			s.time += deltaTime * s.speed;
-			foreach (AnimationEvent e in s.clip.events.ToArray())
+			foreach (AnimationEvent e in s.clip.events)
 				if (e.time > before && e.time <= s.time && e.time <= s.clip.length && gameObject) gameObject.SendMessage(e.functionName);
 			if (s.time >= s.clip.length && playing == s) playing = null;
 		}

@@ -169,6 +169,8 @@ namespace UnityEngine
 			if (c.Step()) EngineHost.coroutines.Add(c);
 			return c;
 		}
+
+		public void StopAllCoroutines() { EngineHost.coroutines.RemoveAll(c => c.owner == this); }
 	}
 
 	public class Coroutine
