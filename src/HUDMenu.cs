@@ -119,7 +119,7 @@ public class HUDMenu : MonoBehaviour {
 	
 	}
 	public void staminaButton(){
-		GameConstants.playerLife -= 5;
+		GameConstants.playerStamina += 5;
 	}
 	public void energyGainButtonClicked(){
 		// A timeScale of 0 means a buy panel is already open, so a second press is ignored.

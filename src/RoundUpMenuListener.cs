@@ -73,6 +73,7 @@ public class RoundUpMenuListener : MonoBehaviour {
 		{
 			currentRoundLabel.text = "summary";
 			currentRoundLabel.GetComponent<UILocalize>().key = currentRoundLabel.text;
+			Localization.LoadAndSelect(Localization.language);
 			
 			GameObject ad = GameObject.FindGameObjectWithTag("UI");
 			if(ad!=null) {		
