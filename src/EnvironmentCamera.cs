@@ -22,7 +22,7 @@ public class EnvironmentCamera : MonoBehaviour
 		// Captured once in Start, so moving the camera in the scene afterwards does not change the
 		// pose it returns to.
 		initialCameraPosition = gameObject.transform.position;
-		initialCameraAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z);
+		initialCameraAngles = transform.eulerAngles;
 	}
 	
 	void LateUpdate(){
@@ -33,7 +33,7 @@ public class EnvironmentCamera : MonoBehaviour
 	
 			float wantedRotationAngle = target.eulerAngles.y;
 			float wantedHeight = target.position.y + height;
-			Vector3 	currentAngle	= new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z);
+			Vector3 	currentAngle	= transform.eulerAngles;
 			float currentHeight = transform.position.y;
 			currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);
 			Quaternion currentRotationAngle = Quaternion.Euler(currentAngle.x, currentAngle.y, currentAngle.z);
@@ -49,7 +49,7 @@ public class EnvironmentCamera : MonoBehaviour
 			// Lerp with factor heightDamping * deltaTime: at 2.0 and 60 fps each frame covers
 			// about 3% of the remaining gap.
 			transform.position = Vector3.Lerp(gameObject.transform.position, initialCameraPosition, heightDamping * Time.deltaTime);
-			transform.rotation = Quaternion.Euler(initialCameraAngles.x, initialCameraAngles.y, initialCameraAngles.z);;
+			transform.rotation = Quaternion.Euler(initialCameraAngles.x, initialCameraAngles.y, initialCameraAngles.z);
 		}
 	}
 

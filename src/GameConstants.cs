@@ -561,7 +561,7 @@ public class GameConstants : MonoBehaviour
 		Debug.Log (Application.systemLanguage);
 		for(int cnt = 0; cnt < lang.Length;cnt++)
 		{
-			if(Application.systemLanguage.ToString().ToLower() == lang[cnt].ToString().ToLower())
+			if(Application.systemLanguage.ToString().ToLower() == lang[cnt].ToLower())
 			{
 				Localization.language = Application.systemLanguage.ToString().ToUpper();
 				Localization.LoadAndSelect(Localization.language);
@@ -654,15 +654,15 @@ public class GameConstants : MonoBehaviour
 
 	public static string getPlayerName()
 	{
-		return PlayerPrefs.GetString ("playerName", string.Empty);;
+		return PlayerPrefs.GetString ("playerName", string.Empty);
 	}
 	public static string getPlayerAge()
 	{
-		return  PlayerPrefs.GetString ("playerAge", string.Empty);;
+		return  PlayerPrefs.GetString ("playerAge", string.Empty);
 	}
 	public static string getPlayerCountry()
 	{
-		return  PlayerPrefs.GetString ("playerCountry", string.Empty);;
+		return  PlayerPrefs.GetString ("playerCountry", string.Empty);
 	}
 
 	#region leaguae

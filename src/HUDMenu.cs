@@ -65,30 +65,30 @@ public class HUDMenu : MonoBehaviour {
 		//round animation start on <10 sec left.
 		if (LevelManager.instance.currentSecond != 0) {
 			if (LevelManager.instance.currentSecond < 10) {
-				(RoundTime.GetComponent ("TweenScale")as TweenScale).enabled = true;
+				RoundTime.GetComponent<TweenScale>().enabled = true;
 			} else {
-				(RoundTime.GetComponent ("TweenScale")as TweenScale).enabled = false;
+				RoundTime.GetComponent<TweenScale>().enabled = false;
 			}
 			// Below 50 stamina the heart pulses and the stamina buy button flashes, matching the
 			// threshold that staminaGainButtonClicked accepts.
 			if(GameConstants.playerStamina<50){
-				(playerHeart.GetComponent("TweenScale")as TweenScale).enabled = true;
-				(staminaGainBtn.GetComponent("TweenColor")as TweenColor).enabled = true;
+				playerHeart.GetComponent<TweenScale>().enabled = true;
+				staminaGainBtn.GetComponent<TweenColor>().enabled = true;
 				staminaGainBtn.GetComponent<TweenColor>().Play();
 			}
 			else{
-				(playerHeart.GetComponent("TweenScale")as TweenScale).enabled = false;
+				playerHeart.GetComponent<TweenScale>().enabled = false;
 				staminaGainBtn.GetComponent<TweenColor>().ResetToBeginning();
-				(staminaGainBtn.GetComponent("TweenColor")as TweenColor).enabled = false;
+				staminaGainBtn.GetComponent<TweenColor>().enabled = false;
 			}
 			// Below 30 life the energy button flashes, the same threshold energyGainButtonClicked
 			// requires before opening the buy panel.
 			if(GameConstants.playerLife<30){
-				(energyGainBtn.GetComponent("TweenColor")as TweenColor).enabled = true;
+				energyGainBtn.GetComponent<TweenColor>().enabled = true;
 			}
 			else{
 				energyGainBtn.GetComponent<TweenColor>().ResetToBeginning();
-				(energyGainBtn.GetComponent("TweenColor")as TweenColor).enabled = false;
+				energyGainBtn.GetComponent<TweenColor>().enabled = false;
 			}
 		}
 		eLife = GameConstants.enemyLife;

@@ -56,20 +56,20 @@ public class MainMenuListener : MonoBehaviour {
 		{
 	    	// Set before Instantiate so the store's scripts see SELF_BUY when they run.
 	    	StoreMenuListener.state = StoreMenuListener.StoreMenuState.SELF_BUY;
-	    	GameObject storeMenu = (GameObject)Instantiate(Resources.Load("Menus/StoreMenu"));
+	    	Instantiate(Resources.Load("Menus/StoreMenu"));
 		}
 	}
 	
 	public void tournamentButtonClicked()
 	{		
 		GameConstants.mode = GameConstants.GameMode.SUDDEN_DEATH;	
-		GameObject obj = (GameObject)Instantiate(Resources.Load("Menus/CareerMenu"));
+		Instantiate(Resources.Load("Menus/CareerMenu"));
 		Destroy(transform.root.gameObject);
 	}
 	
 	public void EditPlayerButtonClicked()
 	{
-		GameObject obj = (GameObject)Instantiate(Resources.Load("Menus/PlayerCustomizationMenu"));
+		Instantiate(Resources.Load("Menus/PlayerCustomizationMenu"));
 		Destroy(transform.root.gameObject);
 	}
 
@@ -85,19 +85,19 @@ public class MainMenuListener : MonoBehaviour {
 		
 		GameConstants.mode = GameConstants.GameMode.QUICK_MATCH;
 				
-		GameObject obj = (GameObject)Instantiate(Resources.Load("SubMenus/VersusMenu3d"));
+		Instantiate(Resources.Load("SubMenus/VersusMenu3d"));
 		Destroy(transform.root.gameObject);
 		
 	}
 	
 	public void settingsButtonClicked()
 	{
-		GameObject obj = (GameObject)Instantiate(Resources.Load("SubMenus/SettingsMenu"));			
+		Instantiate(Resources.Load("SubMenus/SettingsMenu"));			
 	}
 	
 	public void PlayerGymButtonClicked()
 	{
-		GameObject obj = (GameObject)Instantiate(Resources.Load("Menus/PlayerGymMenu"));
+		Instantiate(Resources.Load("Menus/PlayerGymMenu"));
 		Destroy(transform.root.gameObject);
 
 	}
@@ -186,18 +186,18 @@ public class MainMenuListener : MonoBehaviour {
 	}
 	
 	public void languageButtonClicked() {
-		GameObject obj = (GameObject)Instantiate(Resources.Load("Menus/LanguageSettings"));
+		Instantiate(Resources.Load("Menus/LanguageSettings"));
 		Destroy(transform.root.gameObject);
 	}
 
 	public void playerProgressButtonClicked()
 	{
-		GameObject obj = (GameObject)Instantiate(Resources.Load("Menus/PlayerAchievementsMenu"));
+		Instantiate(Resources.Load("Menus/PlayerAchievementsMenu"));
 		Destroy(transform.root.gameObject);
 	}
 	
 	public void OpenPlayerAchievementMenu() {
-		GameObject obj = (GameObject)Instantiate(Resources.Load("Menus/PlayerAchievementsMenu"));
+		Instantiate(Resources.Load("Menus/PlayerAchievementsMenu"));
 		// Unlike playerProgressButtonClicked, this also sets the achievement menu state.
 		MenuManager.state = MenuManager.MenuState.ACHIEVEMENT_MENU;
 		Destroy(transform.root.gameObject);

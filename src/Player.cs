@@ -215,7 +215,7 @@ public class Player : MonoBehaviour {
 				// the one closest to the facing direction wins, not the nearest one.
 				foreach( GameObject g in players ){
 					if( g!=gameObject ){
-						Vector3 pos = transform.InverseTransformPoint(new Vector3(g.transform.position.x, g.transform.position.y, g.transform.position.z) );
+						Vector3 pos = transform.InverseTransformPoint(g.transform.position);
 						float angle = Vector3.Angle( transform.forward , g.transform.position - transform.position );
 						if( pos.z > 0 && angle < angleBestPlayer ) {
 							angleBestPlayer = angle;
@@ -226,7 +226,7 @@ public class Player : MonoBehaviour {
 			} else {
 				foreach( GameObject g in oponents ){
 					if( g!=gameObject ){
-						Vector3 pos = transform.InverseTransformPoint(new Vector3(g.transform.position.x, g.transform.position.y, g.transform.position.z) );
+						Vector3 pos = transform.InverseTransformPoint(g.transform.position);
 						float angle = Vector3.Angle( transform.forward , g.transform.position - transform.position );
 						if( pos.z > 0 && angle < angleBestPlayer ) {
 							angleBestPlayer = angle;
@@ -570,15 +570,15 @@ public class Player : MonoBehaviour {
 		// spot, on the side facing the ball.
 		Vector3 limit = initialPosition + dirLimit*maxDistanceFromPosition;
 		
-		Vector3 inside = new Vector3(limit.x, limit.y, limit.z);
+		Vector3 inside = limit;
 		
 		// Beyond 5 units from the ball the player heads for that point. Above 2 and up to 5 it
 		// targets its own position, which counts as arrived. At 2 or under, the point stays in world
 		// coordinates, so the magnitude test below measures it from the origin.
 		if( distBall > 5 ) {
-			inside = transform.InverseTransformPoint(new Vector3(limit.x, limit.y, limit.z));
+			inside = transform.InverseTransformPoint(limit);
 		} else if( distBall > 2 && distBall <= 5 ) {
-			inside = transform.InverseTransformPoint(new Vector3(transform.position.x, transform.position.y, transform.position.z));
+			inside = transform.InverseTransformPoint(transform.position);
 		} else if( distBall < 2 ) {
 		}
 
@@ -634,7 +634,6 @@ public class Player : MonoBehaviour {
 		ray = new Ray(transform.position + capsuleCollider.center + new Vector3(0, 0.5f, 0) + transform.forward * (radiusCapsule+0.3f), transform.forward );
 
 		RaycastHit hit;
-		hit = new RaycastHit();
 	
 		if( Physics.Raycast( ray, out hit, distance, 1 << LayerMask.NameToLayer("Default") )) {
 			if( currentAcceleration > 0 ){
@@ -713,7 +712,7 @@ public class Player : MonoBehaviour {
 		
 		}
 		// The floor of 0.3 keeps every speed multiplied by stamina from ever reaching zero.
-		stamina = Mathf.Clamp(stamina,  STAMINA_MIN, 1 );
+		stamina = Mathf.Clamp(stamina,  STAMINA_MIN, STAMINA_MAX );
 
 		switch(state) {
 
@@ -825,12 +824,12 @@ public class Player : MonoBehaviour {
 				
 				SelectWalkOrPlay(currentAcceleration);
 
-				Vector3 insideteamSituation = transform.InverseTransformPoint(new Vector3(initialPosition.x, initialPosition.y, initialPosition.z));
+				Vector3 insideteamSituation = transform.InverseTransformPoint(initialPosition);
 				
 				
 				TurnControlPlayer(initialPosition);
 				
-				transform.position += transform.forward*Time.deltaTime*stamina*Speed*currentAcceleration;;
+				transform.position += transform.forward*Time.deltaTime*stamina*Speed*currentAcceleration;
 			
 				if( insideteamSituation.magnitude < 1 ) {
 				}
@@ -859,7 +858,7 @@ public class Player : MonoBehaviour {
 			
 			case Player_State.RESTING:
 				smoke.Stop();
-				transform.LookAt(new Vector3(Ball.GetComponent<Transform>().position.x, transform.position.y, Ball.GetComponent<Transform>().position.z));
+				transform.LookAt(new Vector3(Ball.transform.position.x, transform.position.y, Ball.transform.position.z));
 				Reposo();
 				
 			break;
@@ -921,7 +920,7 @@ public class Player : MonoBehaviour {
 					TurnControlPlayer(target);
 					SelectWalkOrPlay(currentAcceleration);
 					
-					transform.position += transform.forward*Time.deltaTime*stamina*Speed*currentAcceleration;;
+					transform.position += transform.forward*Time.deltaTime*stamina*Speed*currentAcceleration;
 				}
 				else {
 					
@@ -939,7 +938,7 @@ public class Player : MonoBehaviour {
 					if(!Ball.owner){
 						TurnControlPlayer(target);
 						SelectWalkOrPlay(currentAcceleration);
-						transform.position += transform.forward*Time.deltaTime*stamina*Speed*currentAcceleration;;
+						transform.position += transform.forward*Time.deltaTime*stamina*Speed*currentAcceleration;
 					}
 				}
 				
@@ -1032,7 +1031,7 @@ public class Player : MonoBehaviour {
 
 		// Contact only counts while the player is selectable, so a player who just passed or shot
 		// cannot grab the ball straight back.
-		if( coll.collider.transform.gameObject.tag == "Ball" && !this.gameObject.GetComponent<Player>().temporallyUnselectable ) 
+		if( coll.collider.transform.gameObject.tag == "Ball" && !temporallyUnselectable ) 
         {
 			Ball.isPassing = false;
 			Ball.passingDest = null;

@@ -26,7 +26,7 @@ public class RoundUpMenuListener : MonoBehaviour {
 		team2Flag.spriteName = ControllerScript.getTeamNameInt(ControllerScript.team2);
 		
 		ownTeamLabel.text = ControllerScript.team1Name;
-		otherTeamLabel.text = (string)ControllerScript.getTeamNameInt(ControllerScript.team2);
+		otherTeamLabel.text = ControllerScript.getTeamNameInt(ControllerScript.team2);
 		// The team name doubles as the localization key, and LoadAndSelect reapplies it so the
 		// translated name shows.
 		otherTeamLabel.GetComponent<UILocalize>().key = otherTeamLabel.text;
@@ -67,7 +67,7 @@ public class RoundUpMenuListener : MonoBehaviour {
 			GameObject ad = GameObject.FindGameObjectWithTag("UI");
 			if(ad!=null) {		
 			    AdConstants.currentState = AdConstants.States.OnHalfSummaryMenu;
-		    	GameObject.FindGameObjectWithTag("UI").GetComponent<AdManager>().ChangeState();	
+		    	ad.GetComponent<AdManager>().ChangeState();	
 			}
 		}else
 		{
@@ -78,7 +78,7 @@ public class RoundUpMenuListener : MonoBehaviour {
 			GameObject ad = GameObject.FindGameObjectWithTag("UI");
 			if(ad!=null) {		
 			    AdConstants.currentState = AdConstants.States.OnGameOver;
-		    	GameObject.FindGameObjectWithTag("UI").GetComponent<AdManager>().ChangeState();	
+		    	ad.GetComponent<AdManager>().ChangeState();	
 			}
 		}
 	}
@@ -111,18 +111,18 @@ public class RoundUpMenuListener : MonoBehaviour {
 			// this screen is still destroyed.
 			if(GameConstants.mode == GameConstants.GameMode.QUICK_MATCH)
 			{				
-				GameObject obj = (GameObject)Instantiate(Resources.Load("SubMenus/QuickMatchEndMenuManager"));
+				Instantiate(Resources.Load("SubMenus/QuickMatchEndMenuManager"));
 			}
 			else if(GameConstants.mode == GameConstants.GameMode.SUDDEN_DEATH)
 			{			
-				GameObject obj = (GameObject)Instantiate(Resources.Load("SubMenus/KOMatchEndMenuManager"));
+				Instantiate(Resources.Load("SubMenus/KOMatchEndMenuManager"));
 			}else if(GameConstants.mode ==  GameConstants.GameMode.WORLDCUP)
 			{
-				GameObject obj = (GameObject)Instantiate(Resources.Load("SubMenus/WCMatchEndMenuManager"));
+				Instantiate(Resources.Load("SubMenus/WCMatchEndMenuManager"));
 			}
 			else if(GameConstants.mode ==  GameConstants.GameMode.LEAGUE)
 			{
-				GameObject obj = (GameObject)Instantiate(Resources.Load("SubMenus/MatchEndMenu_Leaguae"));
+				Instantiate(Resources.Load("SubMenus/MatchEndMenu_Leaguae"));
 			}
 			Destroy(gameObject.transform.root.gameObject);		
 		}		
