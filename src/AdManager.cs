@@ -11,7 +11,7 @@ public class AdManager : MonoBehaviour {
 	public void ChangeState () {
 		switch (AdConstants.currentState) {
 		case AdConstants.States.OnMoreGames:
-			Application.OpenURL (AndroidNativeConstants.ratepopubMoreGamesUrl);
+			Application.OpenURL (AndroidNativeConstants.ratepopupMoreGamesUrl);
 			break;
 		case AdConstants.States.OnPause:
 		case AdConstants.States.OnHalfSummaryMenu:

@@ -12,11 +12,11 @@ public class AndroidNativeConstants : MonoBehaviour {
     public static string comeBackTitle = "Street Football";
     public static string comeBackMessage = "Lets Play Street Football Again";
     public static string GoogleAnalyticsKey = string.Empty;
-    public static int ratepopubRateMeAfter = 3;
-    public static string ratepopubTitle = "Rate Me";
-    public static string ratepopubMessage = "Please rate my app. I read all comments.";
-    public static string ratepopubUrl = "https://play.google.com/store/apps/details?id=YOUR_APP_ID";
-    public static string ratepopubMoreGamesUrl = "https://play.google.com/store/apps/developer?id=YOUR_DEVELOPER_ID";
+    public static int ratepopupRateMeAfter = 3;
+    public static string ratepopupTitle = "Rate Me";
+    public static string ratepopupMessage = "Please rate my app. I read all comments.";
+    public static string ratepopupUrl = "https://play.google.com/store/apps/details?id=YOUR_APP_ID";
+    public static string ratepopupMoreGamesUrl = "https://play.google.com/store/apps/developer?id=YOUR_DEVELOPER_ID";
     public static int signupGooglePlayServices = 1;
     public const string PlusUrl = "https://play.google.com/store/apps/details?id=YOUR_APP_ID";
     public static string shareFacebook = string.Empty;

@@ -152,7 +152,7 @@ public class CareerMenuListener : MonoBehaviour {
 	/// <summary>
 	/// Same flow as the knockout unlock, for the league mode.
 	/// </summary>
-	private void LeaguaeOUnlockMethodCalled() {
+	private void LeaguaeUnlockMethodCalled() {
 		if(GameConstants.getCoins () >= GameConstants.leaguaeEntryFees) {
 			GameConstants.updateCoins (GameConstants.getCoins () - GameConstants.leaguaeEntryFees);            
 			GameObject.FindGameObjectWithTag ("Header").GetComponent<HeaderMenuListener> ().updateCoins ();
@@ -161,12 +161,12 @@ public class CareerMenuListener : MonoBehaviour {
 			GameModeManager.mode = GameModeManager.GameMode.LEAGUE;
 			Object.Instantiate(Resources.Load("Menus/LeaguaeLevelsMenu"));
 			Destroy(transform.root.gameObject);
-			MatchFeeDialogListener.AlertDialogConfirmButtonClicked -= LeaguaeOUnlockMethodCalled;
+			MatchFeeDialogListener.AlertDialogConfirmButtonClicked -= LeaguaeUnlockMethodCalled;
 		} else {
 			GameConstants.neededCoins = GameConstants.leaguaeEntryFees - GameConstants.getCoins ();
 			InsufficientAmountDialogListener.descriptionText = "Insufficient Coins";  
 			Object.Instantiate(Resources.Load("SubMenus/InsufficientAmoutDialog"));
-			MatchFeeDialogListener.AlertDialogConfirmButtonClicked -= LeaguaeOUnlockMethodCalled;
+			MatchFeeDialogListener.AlertDialogConfirmButtonClicked -= LeaguaeUnlockMethodCalled;
 		}
 	}
 
@@ -177,8 +177,8 @@ public class CareerMenuListener : MonoBehaviour {
 			Object.Instantiate(Resources.Load("Menus/LeaguaeLevelsMenu"));
 			Destroy(transform.root.gameObject);
 		} else {
-			MatchFeeDialogListener.AlertDialogConfirmButtonClicked -= LeaguaeOUnlockMethodCalled;
-			MatchFeeDialogListener.AlertDialogConfirmButtonClicked += LeaguaeOUnlockMethodCalled;
+			MatchFeeDialogListener.AlertDialogConfirmButtonClicked -= LeaguaeUnlockMethodCalled;
+			MatchFeeDialogListener.AlertDialogConfirmButtonClicked += LeaguaeUnlockMethodCalled;
 			MatchFeeDialogListener.descriptionText = ""+GameConstants.leaguaeEntryFees;
 			MatchFeeDialogListener.winningPrizeValue = ""+GameConstants.coinsToWinLeaguae;
 			// The league dialog shows no per-match reward.

@@ -7,15 +7,15 @@ using UnityEngine.UI;
 /// </summary>
 public class ControllerScript : MonoBehaviour {
 	public static string myPlayerName = "";
-	public static string tournamentPlaayingTeam = "";
+	public static string tournamentPlayingTeam = "";
 	public static bool isGameEnd = false;
 	public static int team1 = 0;
 	public static int team2 = 0;
 	public static string team1Name;
 	public static int rateCount = 1;
-	public static bool isTorunament = false;
+	public static bool isTournament = false;
 	public static bool sprintEnabled = false;
-	public static string[] getArrayOfTopPlayingTeamss = {"FRA","CHI","ENG","COL","POR","BRA","GER","ESP","ARG"};
+	public static string[] getArrayOfTopPlayingTeams = {"FRA","CHI","ENG","COL","POR","BRA","GER","ESP","ARG"};
 	void Start () {
 	
 	}

@@ -86,7 +86,7 @@ public class CoreGame : MonoBehaviour {
 		kicker.SetState (Player.Player_State.KICK_OFFER);
 		ball.owner = kicker.gameObject;
 		if (side == team) ball.inputPlayer = kicker.gameObject;
-		SoundEffectManager.instance.playWhislteSound ();
+		SoundEffectManager.instance.playWhistleSound ();
 	}
 
 	void PrepareKickOff (Player p) {
@@ -141,7 +141,7 @@ public class CoreGame : MonoBehaviour {
 		foreach (Player p in team) p.SetState (ownTeamScored ? Player.Player_State.CELEBRATION : Player.Player_State.SAD);
 		foreach (Player p in oponents) p.SetState (ownTeamScored ? Player.Player_State.SAD : Player.Player_State.CELEBRATION);
 		StopBall (ball.transform.position);
-		SoundEffectManager.instance.playWhislteSound ();
+		SoundEffectManager.instance.playWhistleSound ();
 		kickOffSide = ownTeamScored ? oponents : team;
 		celebrationLeft = celebrationTime;
 		state = InGameState.GOAL;

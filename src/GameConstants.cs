@@ -139,7 +139,7 @@ public class GameConstants : MonoBehaviour
 	public static int coinsToRestartSuddenDeathMatch = 100;
 	public static int coinsToWinSuddenDeathMatch = 20;
 	public static int totalCoinEarnKOMatchWin  =  350;
-	public static int coinsToLooseSuddenDeathMatch = 10;
+	public static int coinsToLoseSuddenDeathMatch = 10;
 	public static int coinsToWinSuddenDeathTournament = 100;
 
 	
@@ -368,7 +368,7 @@ public class GameConstants : MonoBehaviour
 		public static int totalCoinEarnWCMatchWin = 100;
 		public static int coinsToRestartwcMatch = 100;
 		public static int coinsToWinCup = 300;
-		public static int coinsToLooseCup = 100;
+		public static int coinsToLoseCup = 100;
 		
 		public static int wcMatchNumber = 0;
 		public static int wcknockoutMatch = 0;
@@ -379,7 +379,7 @@ public class GameConstants : MonoBehaviour
 		public static ArrayList wcSFTeams = new ArrayList();
 		public static ArrayList wcFinalTeams = new ArrayList();
 		
-		public static string tournamentOppenentTeam ;
+		public static string tournamentOpponentTeam ;
 		
 		public static void wcSavetournamentStaticVariablesValue()
 		{
@@ -729,7 +729,7 @@ public class GameConstants : MonoBehaviour
 				}
 	}
 
-	public static string leaguaeOppenentTeam ;
+	public static string leaguaeOpponentTeam ;
 
 	/// <summary>
 	/// Writes WorldCupUnlock, the same key as wcUnlock, so the league and World Cup unlock states
@@ -885,14 +885,14 @@ public class GameConstants : MonoBehaviour
 		
 		public static string storeAppID = string.Empty;
 		
-	public static int ratepopubRateMeAfter = 3;
-	public static string ratepopubTitle = "a";
-	public static string ratepopubMessage = "a";
-	public static string ratepopubOkButtonText = "a";
-	public static string ratepopubLaterButtonText = "a";
-	public static string ratepopubMoreGamesButtonText = "a";
-	public static string ratepopubUrl = "YOUR_APP_STORE_ID";
-	public static string ratepopubMoreGamesUrl = string.Empty;
+	public static int ratepopupRateMeAfter = 3;
+	public static string ratepopupTitle = "a";
+	public static string ratepopupMessage = "a";
+	public static string ratepopupOkButtonText = "a";
+	public static string ratepopupLaterButtonText = "a";
+	public static string ratepopupMoreGamesButtonText = "a";
+	public static string ratepopupUrl = "YOUR_APP_STORE_ID";
+	public static string ratepopupMoreGamesUrl = string.Empty;
 	public static string shareFacebook = string.Empty;
 	public static string shareTwitter = string.Empty;
 	public static string shareGooglePlus = string.Empty;
@@ -918,7 +918,7 @@ public class GameConstants : MonoBehaviour
 	#endregion
 
 
-    #region firstTimeGameOpneng
+    #region firstTimeGameOpening
 
 	/// <summary>
 	/// set Variable IsfirstTime

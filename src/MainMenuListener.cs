@@ -78,7 +78,7 @@ public class MainMenuListener : MonoBehaviour {
 		
 		// Both GameModeManager.mode and GameConstants.mode are set because the summary screen
 		// reads each of them.
-		ControllerScript.isTorunament = false;
+		ControllerScript.isTournament = false;
 		
 		GameModeManager.mode = GameModeManager.GameMode.QUICK_MATCH;
 		MenuManager.state = MenuManager.MenuState.FIGHT_MENU;
@@ -121,7 +121,7 @@ public class MainMenuListener : MonoBehaviour {
 	
 	public void RateUsButtonClicked()
 	{
-		Application.OpenURL(AndroidNativeConstants.ratepopubUrl);
+		Application.OpenURL(AndroidNativeConstants.ratepopupUrl);
 	}
 	
 	public void MoreGamesButtonClicked()

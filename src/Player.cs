@@ -424,7 +424,7 @@ public class Player : MonoBehaviour {
 			// The same pass button becomes a tackle when this player does not hold the ball.
 			if( Ball.bPassButton && Ball.owner != gameObject ) {				
 			
-				SoundEffectManager.instance.playSkitSound();
+				SoundEffectManager.instance.playSkidSound();
 				
 				GetComponent<Animation>().Play("tackle");
 				state = Player_State.TACKLE;
@@ -949,7 +949,7 @@ public class Player : MonoBehaviour {
 					if( rnd == 2 ) {
                         timeToWaitStole = 0;
 						GetComponent<Animation>().Play("tackle");
-						SoundEffectManager.instance.playSkitSound();
+						SoundEffectManager.instance.playSkidSound();
 						state = Player_State.TACKLE;
 
 					}

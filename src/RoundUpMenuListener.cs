@@ -42,7 +42,7 @@ public class RoundUpMenuListener : MonoBehaviour {
 		
 		// The match music stops first, then the whistle plays over the menu music.
 		SoundEffectManager.instance.stopMatchBackgroundSound();
-		SoundEffectManager.instance.playWhislteSound();
+		SoundEffectManager.instance.playWhistleSound();
 		SoundEffectManager.instance.playMenuBackgroundSound();
 		
 		
@@ -97,7 +97,7 @@ public class RoundUpMenuListener : MonoBehaviour {
 			}
 			SoundEffectManager.instance.stopMenuBackgroundSound();
 			SoundEffectManager.instance.playMatchBackgroundSound();
-			SoundEffectManager.instance.playWhislteSound();
+			SoundEffectManager.instance.playWhistleSound();
 		}else
 		{
 			// The rating dialog needs at least 2 wins and no prior rating. It opens alongside the

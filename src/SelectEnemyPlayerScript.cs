@@ -33,7 +33,7 @@ public class SelectEnemyPlayerScript : MonoBehaviour {
 	public UILabel passVal;
 	public UILabel kickVal;
 	
-	int randonmAnimationCount;
+	int randomAnimationCount;
 	
 	int playerPrice;
 	

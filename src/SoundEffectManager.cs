@@ -42,8 +42,8 @@ public class SoundEffectManager : MonoBehaviour {
 	public void stopMenuBackgroundSound () { menuMusicSource.Stop (); }
 	public void playMatchBackgroundSound () { play (matchMusicSource); }
 	public void stopMatchBackgroundSound () { matchMusicSource.Stop (); }
-	public void playWhislteSound () { play (whistleSource); }
+	public void playWhistleSound () { play (whistleSource); }
 	public void playPassSound () { play (passSource); }
 	public void playKickSound () { play (kickSource); }
-	public void playSkitSound () { play (skidSource); }
+	public void playSkidSound () { play (skidSource); }
 }

@@ -56,14 +56,14 @@ public class MainMenuTests : GameTest
 	{
 		MainMenuListener menu = OpenMainMenu();
 		menu.RateUsButtonClicked();
-		Assert.Equal(AndroidNativeConstants.ratepopubUrl, EngineHost.LastUrlOpened);
+		Assert.Equal(AndroidNativeConstants.ratepopupUrl, EngineHost.LastUrlOpened);
 		menu.FacebookButtonClicked();
 		Assert.Equal("http://facebook.com/examplestudio", EngineHost.LastUrlOpened);
 		EngineHost.InstallApp("com.facebook.katana");
 		menu.FacebookButtonClicked();
 		Assert.Equal("fb://profile/000000000000000", EngineHost.LastUrlOpened);
 		menu.MoreGamesButtonClicked();
-		Assert.Equal(AndroidNativeConstants.ratepopubMoreGamesUrl, EngineHost.LastUrlOpened);
+		Assert.Equal(AndroidNativeConstants.ratepopupMoreGamesUrl, EngineHost.LastUrlOpened);
 	}
 
 	[Fact]

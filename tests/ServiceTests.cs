@@ -78,7 +78,7 @@ public class SettingsAndProgressTests : GameTest
 		ControllerScript.toggleSoundOnOff(false);
 		Assert.False(ControllerScript.isSoundOn());
 		Assert.False(sound.menuMusicSource.isPlaying);
-		sound.playWhislteSound();
+		sound.playWhistleSound();
 		Assert.False(sound.whistleSource.isPlaying);
 		ControllerScript.toggleSoundOnOff(true);
 		Assert.True(sound.menuMusicSource.isPlaying);
@@ -270,7 +270,7 @@ public class AdTests : GameTest
 	{
 		AdConstants.currentState = AdConstants.States.OnMoreGames;
 		Ads("unit").ChangeState();
-		Assert.Equal(AndroidNativeConstants.ratepopubMoreGamesUrl, EngineHost.LastUrlOpened);
+		Assert.Equal(AndroidNativeConstants.ratepopupMoreGamesUrl, EngineHost.LastUrlOpened);
 	}
 
 	[Fact]
