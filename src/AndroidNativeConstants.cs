@@ -68,10 +68,10 @@ public class AndroidNativeConstants : MonoBehaviour {
     /// </summary>
     static bool CheckPackageAppIsPresent(string package)
     {
-        AndroidJavaClass up = new
+        AndroidJavaClass unityPlayer = new
         AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");
-        AndroidJavaObject packageManager = ca.Call<AndroidJavaObject>("getPackageManager");
+        AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+        AndroidJavaObject packageManager = currentActivity.Call<AndroidJavaObject>("getPackageManager");
         AndroidJavaObject appList = packageManager.Call<AndroidJavaObject>("getInstalledPackages", 0);
         
         int num = appList.Call<int>("size");

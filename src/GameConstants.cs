@@ -391,7 +391,7 @@ public class GameConstants : MonoBehaviour
 				PlayerPrefs.SetInt ("wcMatchNumber", wcMatchNumber);
 				PlayerPrefs.SetInt ("wcKOMatchNumber" , wcknockoutMatch);
 				GameStorage.wcSave (wcPlayingTeams);
-				GameStorage.wcS4Save (wcSFTeams);
+				GameStorage.wcSFSave (wcSFTeams);
 				GameStorage.wcFinalSave (wcFinalTeams);
 				wcSaveWinningTeam ();
 				

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class GameStorage {
 	public static void wcSave (ArrayList teams) { save ("wcPlayingTeams", teams); }
-	public static void wcS4Save (ArrayList teams) { save ("wcSFTeams", teams); }
+	public static void wcSFSave (ArrayList teams) { save ("wcSFTeams", teams); }
 	public static void wcFinalSave (ArrayList teams) { save ("wcFinalTeams", teams); }
 	public static void SaveLeaguae (ArrayList teams) { save ("leaguaePlayingTeams", teams); }
 

@@ -154,10 +154,10 @@ public class MainMenuListener : MonoBehaviour {
 	/// </summary>
 	private static bool checkPackageAppIsPresent(string package) 
 	{
-        AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject currentActivity = up.GetStatic<AndroidJavaObject>("currentActivity");
-        AndroidJavaObject pm = currentActivity.Call<AndroidJavaObject>("getPackageManager");
-        AndroidJavaObject installedPackages = pm.Call<AndroidJavaObject>("getInstalledPackages", 0);
+        AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+        AndroidJavaObject packageManager = currentActivity.Call<AndroidJavaObject>("getPackageManager");
+        AndroidJavaObject installedPackages = packageManager.Call<AndroidJavaObject>("getInstalledPackages", 0);
         int size = installedPackages.Call<int>("size");	
         for (int i = 0; i < size; i++)
 		{

@@ -168,32 +168,32 @@ public class Player : MonoBehaviour {
 		// renaming the methods silently breaks tackling, shooting and passing. The clips are assets
 		// that every player of the model shares, so only the first player adds the events.
 		bool clipsHaveEvents = GetComponent<Animation>()["pass"].clip.events.Length > 0;
-		AnimationEvent esf =  new AnimationEvent();
-		esf.time = 0.5f;
-		esf.functionName="_eventTackle";
-		if( !clipsHaveEvents ) GetComponent<Animation>()["tackle"].clip.AddEvent(esf);
+		AnimationEvent tackleEvent =  new AnimationEvent();
+		tackleEvent.time = 0.5f;
+		tackleEvent.functionName="_eventTackle";
+		if( !clipsHaveEvents ) GetComponent<Animation>()["tackle"].clip.AddEvent(tackleEvent);
 		
 		GetComponent<Animation>()["shoot"].speed = 1.5f;
-		AnimationEvent esf2 =  new AnimationEvent();
-		esf2.time = 0.4f;
-		esf2.functionName="_eventShoot";
-		if( !clipsHaveEvents ) GetComponent<Animation>()["shoot"].clip.AddEvent(esf2);
+		AnimationEvent shootEvent =  new AnimationEvent();
+		shootEvent.time = 0.4f;
+		shootEvent.functionName="_eventShoot";
+		if( !clipsHaveEvents ) GetComponent<Animation>()["shoot"].clip.AddEvent(shootEvent);
 		
 		// This overwrites the 1.5 set above, so the shoot clip plays at 3; both events stay on the
 		// clip, so _eventShoot runs twice per shot. After the first call the owner is cleared, so
 		// the second call only resets barPosition; the attack is counted once, when the shot starts.
 		GetComponent<Animation>()["shoot"].speed = 3;
-		AnimationEvent esf3 =  new AnimationEvent();
-		esf3.time = 1.3f;
-		esf3.functionName="_eventShoot";
-		if( !clipsHaveEvents ) GetComponent<Animation>()["shoot"].clip.AddEvent(esf3);
+		AnimationEvent secondShootEvent =  new AnimationEvent();
+		secondShootEvent.time = 1.3f;
+		secondShootEvent.functionName="_eventShoot";
+		if( !clipsHaveEvents ) GetComponent<Animation>()["shoot"].clip.AddEvent(secondShootEvent);
 		
 		// This overwrites the 2.8 set above, so the pass clip plays at speed 2.
 		GetComponent<Animation>()["pass"].speed=2;
-		AnimationEvent esf4 =  new AnimationEvent();
-		esf4.time = 0.5f;
-		esf4.functionName="_eventPass";
-		if( !clipsHaveEvents ) GetComponent<Animation>()["pass"].clip.AddEvent(esf4);
+		AnimationEvent passEvent =  new AnimationEvent();
+		passEvent.time = 0.5f;
+		passEvent.functionName="_eventPass";
+		if( !clipsHaveEvents ) GetComponent<Animation>()["pass"].clip.AddEvent(passEvent);
 		
 		playRestAnimation();
 		
@@ -767,7 +767,7 @@ public class Player : MonoBehaviour {
 					coreGame.SetState(CoreGame.InGameState.KICK_OFF);
 				}
 				else if (this.gameObject.tag == "OponentTeam") {
-					StartCoroutine(WaitAndPrint(3));
+					StartCoroutine(WaitBeforeKickOff(3));
 				}
 				
 			break;
@@ -1203,15 +1203,15 @@ public class Player : MonoBehaviour {
 	void PlayCelebrationAnimation(){
 		// These names must exist as clips on the Animation component, or Play finds nothing to
 		// play.
-		string[] rnd = {"celeb_victory22", "celebideal_3", "celebideal_2", "celeb_victory2", "celeb_victory1",  "celeb_waving", "celeb_victory_idle" };
+		string[] celebrationClips = {"celeb_victory22", "celebideal_3", "celebideal_2", "celeb_victory2", "celeb_victory1",  "celeb_waving", "celeb_victory_idle" };
 		
 		
-			winAnimation = rnd[Random.Range(0, rnd.Length)];
+			winAnimation = celebrationClips[Random.Range(0, celebrationClips.Length)];
 		
 			GetComponent<Animation>().Play(winAnimation);
 		
 	}
-	IEnumerator WaitAndPrint(int seconds) {
+	IEnumerator WaitBeforeKickOff(int seconds) {
 		
 		yield return new WaitForSeconds(seconds);
 		isWaitFor3SecondsComplete = true;
