@@ -23,9 +23,9 @@ public class CareerMenuListener : MonoBehaviour {
 		// Match number minus one is used as matches played, e.g. match number 5 gives 4/8 = 0.5 on
 		// the slider.
 		float current = GameConstants.suddenDeathMatchNumber-1;
-		KOMatchProgress.value =  current/8.0f;
+		KOMatchProgress.value =  current/GameConstants.suddenDeathTotalMatches;
 		print ("KOMatchProgress.value: "+KOMatchProgress.value);
-		totalKOteamsLabel.text = "" + (GameConstants.suddenDeathMatchNumber-1) + "/8";
+		totalKOteamsLabel.text = "" + (GameConstants.suddenDeathMatchNumber-1) + "/" + GameConstants.suddenDeathTotalMatches;
 		GameConstants.wcLoadtournamentStaticVariablesValue ();
 		// Group plus knockout matches out of 5, e.g. 3 + 1 gives 0.8; the variable is a float, so
 		// this is float division.
@@ -36,8 +36,8 @@ public class CareerMenuListener : MonoBehaviour {
 		GameConstants.LoadleaguaeStaticVariablesValue ();
 		// E.g. league match number 4 gives 3/9, about 0.33.
 		float leaguaeMatchesPlayed = GameConstants.leaguaeMatchNumber - 1;
-		wcLeaguaeProgress.value = leaguaeMatchesPlayed / 9.0f;
-		leaguaeTotalMatchesPlayedLabel.text = "" + (GameConstants.leaguaeMatchNumber- 1 ) + "/9";
+		wcLeaguaeProgress.value = leaguaeMatchesPlayed / GameConstants.leaguaeTotalMatches;
+		leaguaeTotalMatchesPlayedLabel.text = "" + (GameConstants.leaguaeMatchNumber- 1 ) + "/" + GameConstants.leaguaeTotalMatches;
 
 
 		//setting progress widget to active or inactive

@@ -59,7 +59,7 @@ public class HUDMenu : MonoBehaviour {
 		{
 			// Sudden death has no fixed round count, so only the current round is shown there;
 			// other modes show it out of 3.
-			roundNumberHUDLabel.text = ""+LevelManager.instance.currentRound+" / 3";
+			roundNumberHUDLabel.text = ""+LevelManager.instance.currentRound+" / "+GameConstants.totRounds;
 		}
 		RoundTime.text = ""+LevelManager.instance.currentSecond;
 		//round animation start on <10 sec left.
